@@ -31,11 +31,10 @@ public class garag : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// BuyCar is read with the index from the previous frame, so after a switch it lags one
-		// frame behind the car shown.
-		BuyCar = PlayerPrefs.GetInt ("BuyCar_" + indexCar);
 		indexCar 	= PlayerPrefs.GetInt("indexCar"); 
+		BuyCar = PlayerPrefs.GetInt ("BuyCar_" + indexCar);
 		coin 		= PlayerPrefs.GetInt ("PlayerCoin");
+		AudioListener.volume = 1 - PlayerPrefs.GetInt("sound");
 		for(int i = 0; i < car.Length; i ++) {
 			car[i].SetActive(false);
 		}

@@ -151,6 +151,7 @@ public class interfaceRace : MonoBehaviour {
 		// 1000 marks "no record yet", and the HUD shows it as "-- : --".
 		if (recordTime == 0) {
 			PlayerPrefs.SetFloat("recordTime_" + indexMap, 1000);
+			recordTime = 1000;
 		}
 
 	}

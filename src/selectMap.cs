@@ -32,10 +32,9 @@ public class selectMap : MonoBehaviour {
 		button.fontSize = Screen.width / 35;
 	    text.fontSize = Screen.width / 35;
 		loading = false;
-		for(int i = 0; i < map.Length; i++) {
-			// Sums saved stars over keys result_star_0 up to result_star_(map.Length-1), while
-			// tracks are shown as 1..map.Length; this total is computed once, so stars earned
-			// while this screen is open are not counted.
+		for(int i = 1; i <= map.Length; i++) {
+			// Sums saved stars over tracks 1..map.Length; this total is computed once, so stars
+			// earned while this screen is open are not counted.
 			summ_star = summ_star + PlayerPrefs.GetInt("result_star_" + i);
 		}
 		indexMap = PlayerPrefs.GetInt("indexMap");
@@ -52,6 +51,7 @@ public class selectMap : MonoBehaviour {
 		indexMap = PlayerPrefs.GetInt("indexMap");
 		recordTime = PlayerPrefs.GetFloat("recordTime_" + indexMap);
 		coin = PlayerPrefs.GetInt("PlayerCoin");
+		AudioListener.volume = 1 - PlayerPrefs.GetInt("sound");
 		result_star = PlayerPrefs.GetInt("result_star_" + indexMap);
 		
 		// The first matching threshold wins, so later tiers only matter when earlier ones pass;
@@ -124,17 +124,16 @@ public class selectMap : MonoBehaviour {
 			GUI.Box(new Rect(Screen.width / 3.3f,Screen.height / 3.5f,Screen.width / 2.52f, Screen.height / 3.5f),string.Empty, locked);
 			text.fontSize = Screen.width / 45;
 			text.normal.textColor = Color.red;
-			if(indexMap <=4){
-				// These ranges mirror the lock tiers in Update, shifted by one: track 4 needs 6
-				// stars in both.
+			if(indexMap <=6){
+				// These ranges mirror the lock tiers in Update: track 4 needs 6 stars in both.
 				GUI.Label(new Rect(Screen.width / 2.9f, Screen.height/1.3f, Screen.width / 3, Screen.height / 10),"still need "+ (6-summ_star) +" stars",text);	
-			} if(indexMap > 4 && indexMap <= 7){
+			} if(indexMap > 6 && indexMap <= 9){
 				GUI.Label(new Rect(Screen.width / 2.9f, Screen.height/1.3f, Screen.width / 3, Screen.height / 10),"still need "+ (14-summ_star) +" stars",text);	
-			} if(indexMap > 7 && indexMap <= 10){
+			} if(indexMap > 9 && indexMap <= 12){
 				GUI.Label(new Rect(Screen.width / 2.9f, Screen.height/1.3f, Screen.width / 3, Screen.height / 10),"still need "+ (22-summ_star) +" stars",text);	
-			}if(indexMap > 10 && indexMap <= 13 ){
+			}if(indexMap > 12 && indexMap <= 15 ){
 				GUI.Label(new Rect(Screen.width / 2.9f, Screen.height/1.3f, Screen.width / 3, Screen.height / 10),"still need "+ (30-summ_star) +" stars",text);	
-			}if(indexMap > 13 && indexMap <= 16 ){
+			}if(indexMap > 15){
 				GUI.Label(new Rect(Screen.width / 2.9f, Screen.height/1.3f, Screen.width / 3, Screen.height / 10),"still need "+ (38-summ_star) +" stars",text);	
 			}
 			

@@ -76,9 +76,14 @@ namespace UnityEngine {
 		public bool isKinematic;
 	}
 
+	public static class AudioListener {
+		public static float volume = 1;
+	}
+
+	/// <summary>Play prints the object's name, and nothing while AudioListener.volume is 0.</summary>
 	public class AudioSource : Component {
 		public void Play() {
-			Console.WriteLine("[sound] " + gameObject.name);
+			if (AudioListener.volume > 0) Console.WriteLine("[sound] " + gameObject.name);
 		}
 	}
 
@@ -257,6 +262,7 @@ namespace UnityEngine {
 		public static void Start(string firstLevel) {
 			PlayerPrefs.values.Clear();
 			Time.timeScale = 1;
+			AudioListener.volume = 1;
 			quit = false;
 			Load(firstLevel);
 		}

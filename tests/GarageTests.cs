@@ -25,6 +25,19 @@ public class GarageTests {
 	}
 
 	[Fact]
+	public void AnUnownedStoredCarShowsItsPriceFromTheFirstFrame() {
+		var output = Play(() => PlayerPrefs.SetInt("indexCar", 1), "show");
+		Assert.Contains("\"Cost 100 coins\"", output);
+	}
+
+	[Fact]
+	public void SoundOffSilencesTheButtonsOnBothScreens() {
+		var output = Play(Sound, Next, Back, Continue, Next, Sound, Next);
+		Assert.Equal(2, output.Split("[sound] click").Length - 1);
+		Assert.EndsWith("[sound] click", output.Trim());
+	}
+
+	[Fact]
 	public void NextAndBackWrapRoundTheCars() {
 		Play(Back);
 		Assert.Equal(2, PlayerPrefs.GetInt("indexCar"));

@@ -29,6 +29,14 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void AFirstRaceOnATrackSetsItsRecord() {
+		var output = Race(null, Tap, "wait 10", "touch finish", "wait 2.1", "show");
+		Assert.Contains("\"Record: -- : --\"", output);
+		Assert.Contains("new_record_box", output);
+		Assert.Equal(10f, PlayerPrefs.GetFloat("recordTime_1"));
+	}
+
+	[Fact]
 	public void ACrashRestartsAfterFourSecondsAndEveryFourthLoadsAnInterstitial() {
 		var output = Race(() => PlayerPrefs.SetInt("baner", 2), "touch ground", "show", "wait 3.9", Tap, "wait 0.1", "show", Tap);
 		Assert.Contains("\"Crashed!\"", output);

@@ -23,9 +23,26 @@ public class SelectMapTests {
 
 	[Fact]
 	public void ALockedTrackNamesTheStarsItNeedsAndDoesNotLoad() {
-		var output = Play(() => PlayerPrefs.SetInt("indexMap", 4), Continue, "show", PlayTrack);
+		var output = Play(() => PlayerPrefs.SetInt("indexMap", 5), Continue, "show", PlayTrack);
 		Assert.Contains("\"still need 6 stars\"", output);
 		Assert.DoesNotContain("[load] track", output);
+		output = Play(() => {
+			PlayerPrefs.SetInt("indexMap", 8);
+			PlayerPrefs.SetInt("result_star_1", 3);
+			PlayerPrefs.SetInt("result_star_2", 3);
+		}, Continue, "show");
+		Assert.Contains("\"still need 8 stars\"", output);
+	}
+
+	[Fact]
+	public void TheLastTracksStarsCount() {
+		var output = Play(() => {
+			PlayerPrefs.SetInt("indexMap", 4);
+			PlayerPrefs.SetInt("result_star_1", 3);
+			PlayerPrefs.SetInt("result_star_15", 3);
+		}, Continue, "show", PlayTrack);
+		Assert.Contains("\"star : 6 / 45\"", output);
+		Assert.Contains("[load] track_1", output);
 	}
 
 	[Fact]
