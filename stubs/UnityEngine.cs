@@ -45,10 +45,7 @@ namespace UnityEngine {
 
 		/// <summary>Calls the named method on each script of the object, as Unity does.</summary>
 		public void SendMessage(string methodName, object value) {
-			foreach (var component in components.ToArray()) {
-				var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (method != null) method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
-			}
+			foreach (var component in components.ToArray()) Engine.Call(component, methodName, value);
 		}
 
 		/// <summary>The object of the scene with that name, active or not; null once destroyed.</summary>
@@ -287,18 +284,19 @@ namespace UnityEngine {
 					foreach (var c in o.Components)
 						if (c is MonoBehaviour) scripts.Add((MonoBehaviour)c);
 			foreach (var s in scripts)
-				if (!s.started) { s.started = true; Call(s, "Start"); }
-			foreach (var s in scripts) Call(s, "Update");
+				if (!s.started) { s.started = true; Call(s, "Start", null); }
+			foreach (var s in scripts) Call(s, "Update", null);
 			controls = new List<Control>();
-			foreach (var s in scripts) Call(s, "OnGUI");
+			foreach (var s in scripts) Call(s, "OnGUI", null);
 			objects.RemoveAll(destroyed.Contains);
 			destroyed.Clear();
 			if (levelToLoad != null) { Load(levelToLoad); levelToLoad = null; }
 		}
 
-		static void Call(MonoBehaviour script, string methodName) {
+		/// <summary>Calls a script's method by name, as Unity does, with value if it takes one.</summary>
+		internal static void Call(Component script, string methodName, object value) {
 			var method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method != null) method.Invoke(script, null);
+			if (method != null) method.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value });
 		}
 	}
 }
