@@ -91,9 +91,9 @@ public static class Host {
 			Vector3 p = o.transform.position;
 			Quaternion q = o.transform.rotation;
 			float sign = q.w < 0 ? -1 : 1;
-			double half = Math.Acos(Math.Min(1, sign * q.w)), s = Math.Sin(half);
+			double half = Math.Acos(Math.Min(1, sign * q.w)), axis = half == 0 ? 0 : sign / Math.Sin(half);
 			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}: at ({1:F2}, {2:F2}, {3:F2}) turned {4:F1} deg about ({5:F2}, {6:F2}, {7:F2})",
-				name, p.x, p.y, p.z, half * 360 / Math.PI, s == 0 ? 0 : sign * q.x / s, s == 0 ? 0 : sign * q.y / s, s == 0 ? 0 : sign * q.z / s));
+				name, p.x, p.y, p.z, half * 360 / Math.PI, q.x * axis, q.y * axis, q.z * axis));
 		}
 	}
 
