@@ -19,7 +19,7 @@ public class rotation_platform : MonoBehaviour {
 
 	void Update () {
 		if (go) {
-			platform.rotation = Quaternion.RotateTowards(platform.transform.localRotation, point_ratatoin.transform.localRotation,Time.deltaTime * speed_rotation);
+			platform.localRotation = Quaternion.RotateTowards(platform.transform.localRotation, point_ratatoin.transform.localRotation,Time.deltaTime * speed_rotation);
 		}
 	}
 	void OnTriggerEnter(Collider col){
